@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Welronia.Apps.Common.Annotations;
 using Welronia.Apps.Apq.Models;
 using Welronia.Apps.Common.Models;
 using Plugin.Contacts;

@@ -55,7 +55,7 @@ namespace Welronia.Apps.Apq.Views
 			// each other.
 			await Detail.Navigation.PopToRootAsync();
 
-			if (menuType == MenuType.Root)
+			if (menuType == MenuType.Home)
 			{
 				IsPresented = false;
 				return;
@@ -82,18 +82,18 @@ namespace Welronia.Apps.Apq.Views
 		{
 			switch (menuType)
 			{
-				case MenuType.Root:
+				case MenuType.Home:
 					return new HomePage();
-				case MenuType.About:
+				case MenuType.Info:
 					if (Device.Idiom == TargetIdiom.Tablet)
 						return new AboutTabletPage();
 					else
 						return new AboutTabbedView();
-				case MenuType.Search:
+				case MenuType.Calculator:
 					return new EntryPage();
-				case MenuType.AdditionalResources:
+				case MenuType.Resources:
 					return new ResourcesPage();
-				case MenuType.Disclaimer:
+				case MenuType.WelroniaLegal:
 					if (Device.Idiom == TargetIdiom.Tablet)
 						return new DisclaimerTabletPage();
 					else
