@@ -43,6 +43,17 @@ namespace Welronia.Apps.Apq.Tests
             ((IButtonController)button).SendClicked();
         }
 
+        /// <summary>
+        /// Collects the title and message of each alert that a page shows from now on.
+        /// </summary>
+        public static System.Collections.Generic.List<string> Alerts()
+        {
+            var alerts = new System.Collections.Generic.List<string>();
+            MessagingCenter.Subscribe<Page, Xamarin.Forms.Internals.AlertArguments>(alerts, Page.AlertSignalName,
+                (page, alert) => alerts.Add(alert.Title + ": " + alert.Message));
+            return alerts;
+        }
+
         public static void WaitUntil(Func<bool> done)
         {
             var deadline = DateTime.UtcNow.AddSeconds(15);

@@ -13,6 +13,8 @@ namespace Welronia.Apps.Apq.Views
 			BindingContext = scvm;
 			_sendResultsPage = sendResultsPage;
 
+			searchBar.TextChanged += (sender, args) => scvm.SearchTextChangedCommand.Execute(args.NewTextValue);
+
 			listView.ItemSelected += (sender, args) =>
             {
 				if (listView.SelectedItem == null) return;

@@ -6,14 +6,22 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using Welronia.Apps.Common.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using XLabs.Ioc;
+using XLabs.Platform.Services.Email;
 
 namespace Welronia.Apps.Apq.Host
 {
     public static class HeadlessPlatform
     {
         private static readonly object AlertSubscriber = new object();
+
+        /// <summary>
+        /// The app's own folder.
+        /// </summary>
+        public static string AppFolder => Path.Combine(AppContext.BaseDirectory, "AppData");
 
         /// <summary>
         /// Initialises Xamarin.Forms as a phone or a tablet and registers the platform's services.
@@ -24,6 +32,8 @@ namespace Welronia.Apps.Apq.Host
             Device.Info = new HeadlessDeviceInfo();
             Device.SetIdiom(idiom);
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
+            DependencyService.Register<IFileService, FileService>();
+            Resolver.Register<IEmailService>(new EmailService());
 
             MessagingCenter.Unsubscribe<Page, AlertArguments>(AlertSubscriber, Page.AlertSignalName);
             MessagingCenter.Subscribe<Page, AlertArguments>(AlertSubscriber, Page.AlertSignalName, (page, alert) =>
