@@ -10,6 +10,7 @@ using Welronia.Apps.Common.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using XLabs.Ioc;
+using XLabs.Platform.Device;
 using XLabs.Platform.Services.Email;
 
 namespace Welronia.Apps.Apq.Host
@@ -34,6 +35,7 @@ namespace Welronia.Apps.Apq.Host
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
             DependencyService.Register<IFileService, FileService>();
             Resolver.Register<IEmailService>(new EmailService());
+            Resolver.Register<IDevice>(new HeadlessDevice());
 
             MessagingCenter.Unsubscribe<Page, AlertArguments>(AlertSubscriber, Page.AlertSignalName);
             MessagingCenter.Subscribe<Page, AlertArguments>(AlertSubscriber, Page.AlertSignalName, (page, alert) =>
