@@ -54,7 +54,10 @@ namespace Welronia.Apps.Apq.Host
             Application.Current = app;
 
             app.DescendantAdded += (sender, e) => Attach(e.Element);
-            Attach(app);
+            foreach (var element in app.Descendants())
+            {
+                Attach(element);
+            }
 
             app.SendStart();
             app.MainPage.SendAppearing();
@@ -62,7 +65,7 @@ namespace Welronia.Apps.Apq.Host
         }
 
         /// <summary>
-        /// Does a renderer's part for an element that joins the app, and for what it holds.
+        /// Does a renderer's part for an element that joins the app.
         /// </summary>
         private static void Attach(Element element)
         {
@@ -102,11 +105,6 @@ namespace Welronia.Apps.Apq.Host
                     }
                     navigationPage.CurrentPage.SendAppearing();
                 };
-            }
-
-            foreach (var child in ((IElementController)element).LogicalChildren)
-            {
-                Attach(child);
             }
         }
 
