@@ -151,7 +151,7 @@ namespace Welronia.Apps.Apq.Host
             public IIsolatedStorageFile GetUserStoreForApplication() =>
                 throw new NotSupportedException("The headless host has no isolated storage.");
 
-            public void OpenUriAction(Uri uri) => Console.WriteLine("Abrir: " + uri);
+            public void OpenUriAction(Uri uri) => new HeadlessDevice().LaunchUriAsync(uri);
 
             public void StartTimer(TimeSpan interval, Func<bool> callback)
             {
