@@ -56,6 +56,14 @@ namespace Welronia.Apps.Apq.Tests
                 Phone.Tap<MenuItem>(menu, m => m.Title == "Sobre la aplicación");
                 var tabs = ((TabbedPage)detail.CurrentPage).Children;
                 Assert.Equal(new[] { typeof(InformationPage), typeof(WarningsPage), typeof(LegalPage) }, tabs.Select(t => t.GetType()));
+
+                foreach (var tab in tabs.Skip(1))
+                {
+                    ((TabbedPage)detail.CurrentPage).CurrentPage = tab;
+                    var line = "GAService: " + tab.GetType().Name + Environment.NewLine;
+                    Assert.EndsWith(line, console.ToString());
+                    Assert.Equal(2, console.ToString().Split(line).Length);
+                }
             }
         }
     }

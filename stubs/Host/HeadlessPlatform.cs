@@ -83,6 +83,23 @@ namespace Welronia.Apps.Apq.Host
                 flyoutPage.Disappearing += (sender, e) => flyoutPage.Detail.SendDisappearing();
             }
 
+            // Picking a tab of a page that is shown makes the tab that was shown disappear and the new one appear.
+            var tabbedPage = element as TabbedPage;
+            if (tabbedPage != null)
+            {
+                Page shownTab = null;
+                tabbedPage.Appearing += (sender, e) => shownTab = tabbedPage.CurrentPage;
+                tabbedPage.Disappearing += (sender, e) => shownTab = null;
+                tabbedPage.CurrentPageChanged += (sender, e) =>
+                {
+                    if (shownTab == null)
+                        return;
+                    shownTab.SendDisappearing();
+                    shownTab = tabbedPage.CurrentPage;
+                    shownTab.SendAppearing();
+                };
+            }
+
             var navigationPage = element as NavigationPage;
             if (navigationPage != null)
             {
