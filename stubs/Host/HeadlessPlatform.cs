@@ -69,11 +69,11 @@ namespace Welronia.Apps.Apq.Host
         /// </summary>
         private static void Attach(Element element)
         {
-            var visualElement = element as VisualElement;
-            if (visualElement != null)
-            {
-                ((IVisualElementController)visualElement).IsPlatformEnabled = true;
-            }
+            // A page that joins again, as one that is pushed once more, is attached already.
+            var controller = element as IVisualElementController;
+            if (controller == null || controller.IsPlatformEnabled)
+                return;
+            controller.IsPlatformEnabled = true;
 
             // A phone shows the detail page beside the menu, and the detail appears with it.
             var flyoutPage = element as FlyoutPage;
