@@ -141,5 +141,28 @@ namespace Welronia.Apps.Apq.Tests
             Assert.Same(send, Phone.Detail(app).CurrentPage);
             Assert.Equal("ana@example.com", send.FindByName<Entry>("EmailEntry").Text);
         }
+
+        [Fact]
+        public void WithTheContactsPermissionRefusedThePickerListsNoneAndASearchFindsNone()
+        {
+            CrossContacts.Current.Book.Clear();
+            CrossContacts.Current.Book.Add(Person("Ana", "García", "ana@example.com"));
+            CrossContacts.Current.PermissionGranted = false;
+            try
+            {
+                var app = Phone.Start();
+                Phone.Click(OpenSendPage(app), "Seleccionar contacto");
+                Phone.WaitUntil(() => Phone.Detail(app).CurrentPage is SearchContactsPage);
+                var picker = (SearchContactsPage)Phone.Detail(app).CurrentPage;
+
+                picker.FindByName<SearchBar>("searchBar").Text = "an";
+
+                Assert.Empty((IEnumerable<Grouping<string, ContactLite>>)picker.FindByName<ListView>("listView").ItemsSource);
+            }
+            finally
+            {
+                CrossContacts.Current.PermissionGranted = true;
+            }
+        }
     }
 }

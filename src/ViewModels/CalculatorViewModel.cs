@@ -261,6 +261,7 @@ namespace Welronia.Apps.Apq.ViewModels
             resourceStream = templateAssembly.GetManifestResourceStream("Welronia.Apps.Apq.Resources.logo.png");
 
             var filename = DependencyService.Get<IFileService>().SaveStream(resourceStream, "logo.png");
+            resourceStream.Dispose();
 
             // Builds the body from the current inputs and the last computed verdict, so Calculate
             // must have run first for the report to match.

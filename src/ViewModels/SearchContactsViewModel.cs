@@ -119,10 +119,13 @@ namespace Welronia.Apps.Apq.ViewModels
 
 		private void FilterContacts(string filter)
 		{
-			// Reads the cache that LoadContacts filled. FilterContacts expects LoadContacts to
-			// have run first.
+			// Reads the cache that LoadContacts filled. While there is none (LoadContacts has not
+			// run, or the permission was refused) nothing is listed.
 			var cachedContacts = ((App)Application.Current).CachedContacts;
 			FilteredContacts.Clear();
+
+			if (cachedContacts == null)
+				return;
 
 			if (string.IsNullOrEmpty(filter))
 			{

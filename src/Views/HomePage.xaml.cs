@@ -16,7 +16,7 @@ namespace Welronia.Apps.Apq.Views {
             BindingContext = new HomeViewModel();
 
 
-            listView.ItemSelected += (sender, args) =>
+            listView.ItemSelected += async (sender, args) =>
             {
                 // Clearing the selection below raises ItemSelected again with no item; this return
                 // ends that second call.
@@ -24,7 +24,7 @@ namespace Welronia.Apps.Apq.Views {
                     return;
 
                 var item = (listView.SelectedItem as Welronia.Apps.Common.Models.MenuItem);
-                (Application.Current.MainPage as MasterView).SetPage(item.MenuType);
+                await (Application.Current.MainPage as MasterView).SetPage(item.MenuType);
                 // Cleared so that tapping the same entry again still raises ItemSelected.
                 listView.SelectedItem = null;                
             };

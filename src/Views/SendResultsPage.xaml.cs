@@ -59,14 +59,26 @@ namespace Welronia.Apps.Apq.Views
 			});
 
 			var searchContactsViewModel = new SearchContactsViewModel();
+			var loaded = false;
 
-			await searchContactsViewModel.LoadContacts();
+			try
+			{
+				await searchContactsViewModel.LoadContacts();
+				loaded = true;
+			}
+			catch (Exception)
+			{
+				// Told to the user by the alert below.
+			}
 
 			Device.BeginInvokeOnMainThread(() =>
 			{
 				// The picker page gets this page so it can return a chosen address through
-				// SetEmail.
-				this.Navigation.PushAsync(new SearchContactsPage(searchContactsViewModel, this));
+				// SetEmail. If the contacts could not be read, an alert says so instead.
+				if (loaded)
+					this.Navigation.PushAsync(new SearchContactsPage(searchContactsViewModel, this));
+				else
+					DisplayAlert("Atención", "No se han podido leer los contactos del teléfono.", "Aceptar");
 				this.IsBusy = false;
 				indicatorContainer.IsVisible = false;
 				activityIndicator.IsVisible = false;
