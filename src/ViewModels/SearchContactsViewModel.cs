@@ -70,9 +70,9 @@ namespace Welronia.Apps.Apq.ViewModels
 							// One entry per display name and address pair. A contact with two
 							// addresses gives two entries, and the same address under another
 							// display name is kept apart.
-							ContactLite x = emailLiteList.FirstOrDefault (m => m.DisplayName == contact.DisplayName && m.Email == email.Address);
+							ContactLite existing = emailLiteList.FirstOrDefault (m => m.DisplayName == contact.DisplayName && m.Email == email.Address);
 
-							if (x == null) {
+							if (existing == null) {
 								emailLiteList.Add (new ContactLite { FirstName = contact.FirstName, LastName = contact.LastName, DisplayName = contact.DisplayName, Email = email.Address });
 							}
 						}
@@ -83,11 +83,11 @@ namespace Welronia.Apps.Apq.ViewModels
 					var orderedContacts = from contact in emailLiteList orderby contact.LastName group contact by contact.SortByCharacter into contactGroup select new Grouping<string, ContactLite> (contactGroup.Key, contactGroup);
 
 					// Groups are then sorted by key, so sections come in SortByCharacter order.
-					var orderedPhone = from contact in orderedContacts orderby contact.Key select contact;
+					var orderedGroups = from contactGroup in orderedContacts orderby contactGroup.Key select contactGroup;
 
-					foreach (Grouping<string, ContactLite> contact in orderedPhone)
+					foreach (Grouping<string, ContactLite> contactGroup in orderedGroups)
 					{
-						cachedContacts.Add (contact);
+						cachedContacts.Add (contactGroup);
 					}
  
 					( (App)Application.Current).CachedContacts = cachedContacts;
@@ -96,9 +96,9 @@ namespace Welronia.Apps.Apq.ViewModels
 
 			// Appends without clearing first, so calling this twice on the same instance lists
 			// every group twice.
-			foreach (Grouping<string, ContactLite> contact in cachedContacts)
+			foreach (Grouping<string, ContactLite> contactGroup in cachedContacts)
 			{
-				FilteredContacts.Add (contact);
+				FilteredContacts.Add (contactGroup);
 			}
 					
 		}
@@ -129,9 +129,9 @@ namespace Welronia.Apps.Apq.ViewModels
 
 			if (string.IsNullOrEmpty(filter))
 			{
-				foreach (Grouping<string, ContactLite> contact in cachedContacts)
+				foreach (Grouping<string, ContactLite> contactGroup in cachedContacts)
 				{
-					FilteredContacts.Add (contact);
+					FilteredContacts.Add (contactGroup);
 				}
 			}
 			else 
@@ -142,7 +142,7 @@ namespace Welronia.Apps.Apq.ViewModels
 
 				foreach(Grouping<string, ContactLite> g in cachedContacts)
 				{
-					var results = g.Where(vm => vm.DisplayName.ToUpper().Contains(filter));
+					var results = g.Where(contact => contact.DisplayName.ToUpper().Contains(filter));
 					if (results.Any())
 					{
 						// Each group that matches is rebuilt with only its matching members, and
