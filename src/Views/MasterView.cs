@@ -74,7 +74,7 @@ namespace Welronia.Apps.Apq.Views
 				_pages.Add(menuType, newPage);
 			}
 
-			await (Detail as NavigationPage).Navigation.PushAsync(newPage);
+			await Detail.Navigation.PushAsync(newPage);
 			IsPresented = false;
 		}
 
