@@ -191,11 +191,16 @@ namespace Welronia.Apps.Apq.Host
         /// </summary>
         private class TimerTicker : Ticker
         {
+            private readonly object _signalLock = new object();
             private Timer _timer;
 
             protected override void EnableTimer()
             {
-                _timer = new Timer(_ => SendSignals(), null, 16, 16);
+                _timer = new Timer(_ =>
+                {
+                    lock (_signalLock)
+                        SendSignals();
+                }, null, 16, 16);
             }
 
             protected override void DisableTimer()
